@@ -70,7 +70,7 @@ namespace Solredex.CC.FontCompleteContorl
         /// </summary>
         private void cbox_FontList_SelectionChanged(object sender, SelectionChangedEventArgs e)
         {
-            m_richTextBox.FontFamily = new FontFamily(cbox_FontList.Text);
+            m_richTextBox.FontFamily = new FontFamily(cbox_FontList.SelectedItem.ToString());
         }
          /// <summary>
         /// 字体大小改变
