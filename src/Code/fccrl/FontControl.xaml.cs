@@ -89,9 +89,9 @@ namespace Solredex.CC.FontCompleteContorl
         private void bnt_Bold_Click(object sender, RoutedEventArgs e)
         {
             if (bnt_Bold.IsChecked == true)
-                m_richTextBox.FontWeight = FontWeight.FromOpenTypeWeight(700);
+                m_richTextBox.FontWeight = FontWeights.Bold;
             else
-                m_richTextBox.FontWeight = FontWeight.FromOpenTypeWeight(400);
+                m_richTextBox.FontWeight = FontWeights.Normal;
         }
         /// <summary>
         /// 斜体
