@@ -128,8 +128,8 @@ namespace Solredex.CC.FontCompleteContorl
         /// </summary>
         private void bnt_Color_SelectedColorChanged(object sender, RoutedPropertyChangedEventArgs<Color> e)
         {
-            System.Windows.Media.Color co = ColorPicker_Color.SelectedColor;
-            m_richTextBox.Foreground = new System.Windows.Media.SolidColorBrush(System.Windows.Media.Color.FromArgb(co.A, co.R, co.G, co.B));
+            Color co = ColorPicker_Color.SelectedColor;
+            m_richTextBox.Foreground = new SolidColorBrush(Color.FromArgb(co.A, co.R, co.G, co.B));
 
         }
 
